@@ -19,8 +19,8 @@ public class PlayerController : MonoBehaviour
 	private void Update()
 	{
 		Vector3 pos = this.transform.position;//一時変数
-		// Holding space adds an upward impulse every frame; releasing it pushes down with twice
-		// the force each frame.
+		// Holding space pushes up with an impulse of Jump a second, spread over the frames by
+		// deltaTime; releasing it pushes down with twice that.
 		float speed = Speed * Time.smoothDeltaTime;//単位あたりの移動量
 
 		// The else-if chain allows one arrow direction per frame, with up taking priority over
@@ -44,11 +44,11 @@ public class PlayerController : MonoBehaviour
 
 		if (Input.GetKey(KeyCode.Space))//スペースキー押下時
 		{
-			m_rigidbody.AddForce(Vector3.up * Jump, ForceMode.Impulse);//インパルス力を与えて上に向かって移動
+			m_rigidbody.AddForce(Vector3.up * Jump * Time.deltaTime, ForceMode.Impulse);//インパルス力を与えて上に向かって移動
 		}
 		else
 		{
-			m_rigidbody.AddForce(Vector3.down * Jump * 2.0f, ForceMode.Impulse);//スペースキーを押していなければ下に向かって少し多めの力を与える
+			m_rigidbody.AddForce(Vector3.down * Jump * 2.0f * Time.deltaTime, ForceMode.Impulse);//スペースキーを押していなければ下に向かって少し多めの力を与える
 		}
 		// Writing position directly moves the object regardless of the Rigidbody's velocity.
 		this.transform.position = pos;//一時変数の内容で座標を更新

@@ -17,14 +17,10 @@ public class ThirdPersonCamera : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		// Goal point lies Length units behind the target along its own facing.
+		// Goal point lies Length units behind the target along its own facing, and Height above it.
 		Vector3 prev = Target.transform.position + Target.transform.TransformDirection(Vector3.back) * Length;
+		prev.y += Height;
 		transform.position = Vector3.Lerp(transform.position, prev, Smoothing);
-		Vector3 aa = transform.position;
-		// Height is added after the lerp, so every frame raises the camera again before the next
-		// blend pulls it back.
-		aa.y += Height;
-		transform.position = aa;
 
 		// 注視対象の方向を向く
 		transform.LookAt(Target.transform);

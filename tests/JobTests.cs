@@ -40,8 +40,13 @@ public class JobTests
 		GameObject camera = At(0, 0, 0);
 		camera.AddComponent<ThirdPersonCamera>().Target = target;
 		Engine.Frame(0.1f);
-		Near(new Vector3(-2, 1, 0), camera.transform.position);//a tenth of the way to -20, raised by Height
-		Near(new Vector3(2, -1, 0) * (1 / MathF.Sqrt(5)), camera.transform.TransformDirection(Vector3.forward));
+		Near(new Vector3(-2, 0.1f, 0), camera.transform.position);//a tenth of the way to 20 behind and Height above
+		Near(new Vector3(2, -0.1f, 0) * (1 / MathF.Sqrt(4.01f)), camera.transform.TransformDirection(Vector3.forward));
+		for (int i = 0; i < 200; i++)
+		{
+			Engine.Frame(0.1f);
+		}
+		Near(new Vector3(-20, 1, 0), camera.transform.position);//settles Height above the target, not Height / Smoothing
 	}
 
 	[Fact]
@@ -52,10 +57,13 @@ public class JobTests
 		player.AddComponent<PlayerController>();
 		Engine.Keys.UnionWith(new[] { KeyCode.UpArrow, KeyCode.LeftArrow, KeyCode.Space });
 		Engine.Frame(0.5f);
-		Near(new Vector3(0, 5, 0.5f), player.transform.position);//up wins over left; the impulse of Jump moves it up
+		Near(new Vector3(0, 2.5f, 0.5f), player.transform.position);//up wins over left; half a second of Jump moves it up
 		Engine.Keys.Clear();
-		Engine.Frame(0.5f);
-		Assert.Equal(-10.0f, body.velocity.y);//no Space pushes down with twice Jump
+		for (int i = 0; i < 10; i++)
+		{
+			Engine.Frame(0.05f);
+		}
+		Assert.Equal(-5.0f, body.velocity.y, 3);//no Space pushes down with twice Jump a second, whatever the frame rate
 	}
 
 	[Fact]
