@@ -14,7 +14,7 @@ public class DogController : MonoBehaviour
 	{
 		public bool isMoveOnTheOffMeshLink;//OffMeshLink上の移動状態判定用
 		public float moveTime;//構築するモーション時間用
-		public float nowDisitance;//現在地
+		public float nowDistance;//現在地
 		public float distanceOfOffMeshLinks;//OffMeshLinkの長さ
 		public float moveSpeed;//移動スピード
 		public Vector3 startPos;//始点リンク座標
@@ -53,11 +53,11 @@ public class DogController : MonoBehaviour
 				}
 				// Advances so the whole link takes moveTime seconds whatever its length; with
 				// length 10 and moveTime 1, 10 units per second.
-				m_offMeshLinkMove.nowDisitance += Time.deltaTime * m_offMeshLinkMove.distanceOfOffMeshLinks / m_offMeshLinkMove.moveTime;//OffMeshLink座標の現在の計算距離を求めて、現在地に加算
-				Vector3 pos = Vector3.MoveTowards(offData.startPos, offData.endPos, m_offMeshLinkMove.nowDisitance);//始点から終点に向かって、現在の計算距離で示す場所にいるステージ座標を求める。 
+				m_offMeshLinkMove.nowDistance += Time.deltaTime * m_offMeshLinkMove.distanceOfOffMeshLinks / m_offMeshLinkMove.moveTime;//OffMeshLink座標の現在の計算距離を求めて、現在地に加算
+				Vector3 pos = Vector3.MoveTowards(offData.startPos, offData.endPos, m_offMeshLinkMove.nowDistance);//始点から終点に向かって、現在の計算距離で示す場所にいるステージ座標を求める。 
 				// Maps progress 0 to 1 onto 0 to 180 degrees, so the sine arc peaks at Jump height
 				// halfway and returns to start height.
-				float nowAngle = (m_offMeshLinkMove.nowDisitance / m_offMeshLinkMove.distanceOfOffMeshLinks ) * 180.0f;//サインカーブ計算に使う、現在の角度の求める
+				float nowAngle = (m_offMeshLinkMove.nowDistance / m_offMeshLinkMove.distanceOfOffMeshLinks ) * 180.0f;//サインカーブ計算に使う、現在の角度の求める
 				pos.y = offData.startPos.y + (Mathf.Sin(Mathf.Deg2Rad*nowAngle) * Jump);//サインカーブ
 
 				/// <summary>
@@ -93,7 +93,7 @@ public class DogController : MonoBehaviour
 	{
 		m_offMeshLinkMove.isMoveOnTheOffMeshLink = false;
 		m_offMeshLinkMove.moveTime = 1.0f;
-		m_offMeshLinkMove.nowDisitance = 0.0f;
+		m_offMeshLinkMove.nowDistance = 0.0f;
 		m_offMeshLinkMove.distanceOfOffMeshLinks = 0;
 		m_offMeshLinkMove.moveSpeed = 0;
 	}
