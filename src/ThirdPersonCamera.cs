@@ -18,9 +18,9 @@ public class ThirdPersonCamera : MonoBehaviour
 	private void Update()
 	{
 		// Goal point lies Length units behind the target along its own facing, and Height above it.
-		Vector3 prev = Target.transform.position + Target.transform.TransformDirection(Vector3.back) * Length;
-		prev.y += Height;
-		transform.position = Vector3.Lerp(transform.position, prev, Smoothing);
+		Vector3 goal = Target.transform.position + Target.transform.TransformDirection(Vector3.back) * Length;
+		goal.y += Height;
+		transform.position = Vector3.Lerp(transform.position, goal, Smoothing);
 
 		// 注視対象の方向を向く
 		transform.LookAt(Target.transform);
